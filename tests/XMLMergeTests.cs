@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 using XMLMerge;
@@ -52,11 +54,10 @@ namespace Tests
         }
 
         /// <summary>Asserts that X.xml holds these blocks in this order, X_new.xml is gone and the old file is the backup.</summary>
-        internal static void AssertMerged(string dir, byte[] old, params XElement[] blocks)
+        private void AssertMerged(byte[] old, params XElement[] blocks)
         {
-            string x = Path.Combine(dir, "X.xml");
-            Assert.Equal(blocks.Select(b => b.ToString()), XDocument.Load(x).Root.Elements().Select(b => b.ToString()));
-            Assert.False(File.Exists(Path.Combine(dir, "X_new.xml")));
+            Assert.Equal(blocks.Select(b => b.ToString()), XDocument.Load(At("X.xml")).Root.Elements().Select(b => b.ToString()));
+            Assert.False(File.Exists(At("X_new.xml")));
             string backup = Assert.Single(Directory.GetFiles(dir, "X.xml_*"));
             Assert.Matches(@"X\.xml_\d{4}-\d\d-\d\dT\d\d-\d\d-\d\d\.xml$", backup);
             Assert.Equal(old, File.ReadAllBytes(backup));
@@ -91,11 +92,44 @@ namespace Tests
 
             RunMain();
 
-            AssertMerged(dir, old,
+            AssertMerged(old,
                 Block("Dev\\Bits", Set("UserDefined", "7")),
                 Block("Dev\\Parity", Set("Default", "Even")),
                 Block("Dev\\Speed", Set("UserDefined", "115200"), Set("UserDefined", "57600")),
                 Block("Dev\\Added", Set("Default", "0")));
+        }
+
+        [Fact]
+        public void WindowMergesCheckedRowsAndLeavesUncheckedBlocksAsNew()
+        {
+            Write("X.xml",
+                Block("Dev\\Speed", Set("Default", "9600"), Set("UserDefined", "115200")),
+                Block("Dev\\Parity", Set("UserDefined", "Odd")));
+            Write("X_new.xml",
+                Block("Dev\\Speed", Set("Default", "19200")),
+                Block("Dev\\Parity", Set("Default", "Even")));
+            byte[] old = File.ReadAllBytes(At("X.xml"));
+            var form = new MainForm();
+            var logic = new LogicPerformance(new List<string> { At("X.xml") },
+                new Dictionary<string, string> { { At("X_new.xml"), At("X.xml") } });
+            var connector = new Connector(form, logic);
+            Func<string, object> field = name => typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            var grid = (DataGridView)field("MergeGrid");
+
+            logic.Run();
+            Assert.Equal(new object[] { "Dev\\Speed", true, "Dev\\Parity", true },
+                grid.Rows.Cast<DataGridViewRow>().SelectMany(r => new[] { r.Cells[0].Value, r.Cells[1].Value }));
+            grid.Rows[1].Cells[1].Value = false;
+            form.Show();
+            ((Button)field("mergeButton")).PerformClick();
+
+            AssertMerged(old,
+                Block("Dev\\Speed", Set("UserDefined", "115200")),
+                Block("Dev\\Parity", Set("Default", "Even")));
+            Assert.Equal("Выход", ((Button)field("exitButton")).Text);
+            Assert.False(((Button)field("mergeButton")).Visible);
+            form.Close();
+            GC.KeepAlive(connector);
         }
 
         [Fact]
@@ -107,7 +141,7 @@ namespace Tests
 
             RunMain();
 
-            AssertMerged(dir, old,
+            AssertMerged(old,
                 Block("Dev\\Port\\Speed", Set("UserDefined", "115200")),
                 Block("Dev\\Parity", Set("UserDefined", "Odd")));
         }
@@ -121,7 +155,7 @@ namespace Tests
 
             RunMain();
 
-            AssertMerged(dir, old, Block("Dev\\New", Set("Default", "2")));
+            AssertMerged(old, Block("Dev\\New", Set("Default", "2")));
         }
 
         [Theory]

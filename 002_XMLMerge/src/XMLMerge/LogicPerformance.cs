@@ -275,9 +275,10 @@ namespace XMLMerge
             mergedDoc = new XDocument(new XDeclaration("1.0", "utf-8", "no"), new XElement("SetList"));
 
             // Проверяем, подписан ли метод получения контейнера.
+            List<MergeContainer> containers = new List<MergeContainer>();
             if (onGetContainer != null)
                 // Вызываем метод получения контейнера.
-                onGetContainer();
+                containers = onGetContainer();
 
             // The flag records whether the current target element has already been added in its
             // merged form. It is reset for every element.
@@ -298,7 +299,9 @@ namespace XMLMerge
                         notAdd = false;
                         foreach (XElement item in complex.MergedList)
                         {
-                            if (String.Equals(xe.Attribute("Type").Value, item.Attribute("Type").Value))
+                            // A block whose grid row is unchecked keeps the new version.
+                            if (String.Equals(xe.Attribute("Type").Value, item.Attribute("Type").Value)
+                                && !containers.Exists(c => !c.Change && c.Name == item.Attribute("Type").Value))
                             {
                                 // From the matching old block, only the Set children whose Type is
                                 // "UserDefined" are carried over.
@@ -318,8 +321,8 @@ namespace XMLMerge
                                 }
                             }
                         }
-                        // Elements with no differing counterpart, or with no user-defined Sets in
-                        // that counterpart, are copied unchanged.
+                        // Elements with no differing counterpart, with an unchecked row, or with no
+                        // user-defined Sets in that counterpart, are copied unchanged.
                         if (!notAdd)
                             mergedDoc.Root.Add(xe);
                     }

@@ -78,13 +78,7 @@ namespace XMLMerge
             }
 
             LogicPerformance l = new LogicPerformance(OriginalFiles, d);            
-            l.onSendInfo += f.AddNode;
-            l.onSetBarSettings += f.ProgressBarSetSettings;
-            l.onStep += f.ProgressPerformStep;
-            l.onSendStatus += f.SetStetus;
-            l.onGetContainer += f.GetMergeList;
-            l.onCloseProgram += f.CloseAndExit;
-            f.onMergeButtonClick += l.MergeAndSave;
+            Connector c = new Connector(f, l);
 
             try
             {
@@ -94,6 +88,8 @@ namespace XMLMerge
                     Application.Run(f);
                 else
                     l.MergeAndSave();
+                // The connector's finalizer removes the subscriptions, so it must live until the run ends.
+                GC.KeepAlive(c);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); return; }           
         }
