@@ -10,6 +10,41 @@ namespace ML2Mini
 	public partial class ML2Mini : System.Windows.Forms.Form
 	{
         /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private IContainer components = null;
+        private Button topButton;
+        private Button middleButton;
+        private Button leftButton;
+        private Button rightButton;
+        private Label statusLabel;
+        private Label selectionLabel;
+        private Label infoLabel;
+        private Label detailLabel;
+        private ProgressBar progressBar;
+        private OpenFileDialog openFileDialog;
+        private SaveFileDialog saveFileDialog;
+        private ComboBox selectionComboBox;
+        private CheckBox optionCheckBox;
+        private LinkLabel leftLinkLabel;
+        private LinkLabel rightLinkLabel;
+        private WebBrowser webBrowser;
+        private System.Windows.Forms.Timer timer;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Builds every control; layout stays suspended until all fourteen are added.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
