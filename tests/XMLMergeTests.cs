@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using Xunit;
 using XMLMerge;
 
-// Windows Forms under Mono wants one form at a time.
+// The tests create Windows Forms windows, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
