@@ -48,6 +48,13 @@ namespace Tests
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { At("list.xml"), "false" } });
         }
 
+        /// <summary>The logic over X.xml and X_new.xml, built as Program.Main builds it.</summary>
+        private LogicPerformance Logic()
+        {
+            return new LogicPerformance(new List<string> { At("X.xml") },
+                new Dictionary<string, string> { { At("X_new.xml"), At("X.xml") } });
+        }
+
         private string[] Files()
         {
             return Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
@@ -110,8 +117,7 @@ namespace Tests
                 Block("Dev\\Parity", Set("Default", "Even")));
             byte[] old = File.ReadAllBytes(At("X.xml"));
             var form = new MainForm();
-            var logic = new LogicPerformance(new List<string> { At("X.xml") },
-                new Dictionary<string, string> { { At("X_new.xml"), At("X.xml") } });
+            var logic = Logic();
             var connector = new Connector(form, logic);
             Func<string, object> field = name => typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             var grid = (DataGridView)field("MergeGrid");
@@ -167,8 +173,7 @@ namespace Tests
             Write("X_new.xml", Block("Dev\\Speed", Set("Default", "2")));
             File.WriteAllText(At(broken), "<SetList>");
             var before = Files().Select(n => File.ReadAllBytes(At(n))).ToList();
-            var logic = new LogicPerformance(new List<string> { At("X.xml") },
-                new Dictionary<string, string> { { At("X_new.xml"), At("X.xml") } });
+            var logic = Logic();
 
             Assert.Equal("Ошибка загрузки файлов", Assert.Throws<Exception>(() => logic.Run()).Message);
             Assert.Equal(new[] { "X.xml", "X_new.xml" }, Files());
