@@ -41,10 +41,11 @@ namespace Tests
             new XDocument(new XElement("SetList", blocks)).Save(At(name));
         }
 
-        /// <summary>Starts the program as the installer does: a list file naming X.xml, unattended.</summary>
-        private void RunMain()
+        /// <summary>Starts the program as the installer does: a list file naming these entries (X.xml if none), unattended.</summary>
+        private void RunMain(params string[] entries)
         {
-            new XDocument(new XElement("Files", new XElement("File", new XAttribute("SetList", "X.xml")))).Save(At("list.xml"));
+            var names = entries.Length > 0 ? entries : new[] { "X.xml" };
+            new XDocument(new XElement("Files", names.Select(n => new XElement("File", new XAttribute("SetList", n))))).Save(At("list.xml"));
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { At("list.xml"), "false" } });
         }
 
@@ -75,11 +76,15 @@ namespace Tests
         {
             Write("X_new.xml", Block("Dev\\Port\\Speed", Set("Default", "9600")));
             byte[] delivered = File.ReadAllBytes(At("X_new.xml"));
+            // An entry in a subfolder has its new file in that subfolder.
+            Directory.CreateDirectory(At("sub"));
+            Write(Path.Combine("sub", "Y_new.xml"), Block("Dev\\Bits", Set("Default", "8")));
 
-            RunMain();
+            RunMain("X.xml", "sub\\Y.xml");
 
             Assert.Equal(new[] { "X.xml", "list.xml" }, Files());
             Assert.Equal(delivered, File.ReadAllBytes(At("X.xml")));
+            Assert.Equal(new[] { At(Path.Combine("sub", "Y.xml")) }, Directory.GetFiles(At("sub")));
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace XMLMerge
                 // Entries are resolved against the list file's folder; an element without a
                 // SetList attribute throws here, outside any try.
                 String relativeOriginalFilePath = RootFolderPath + "\\" + ChildNode.Attribute("SetList").Value;
-                String relativeNewFilePath = RootFolderPath + "\\" + Path.GetFileNameWithoutExtension(relativeOriginalFilePath) + "_new" + Path.GetExtension(relativeOriginalFilePath);
+                String relativeNewFilePath = Path.GetDirectoryName(relativeOriginalFilePath) + "\\" + Path.GetFileNameWithoutExtension(relativeOriginalFilePath) + "_new" + Path.GetExtension(relativeOriginalFilePath);
                 // Only entries that have a delivered "_new" copy take part in renaming or merging.
                 if (File.Exists(relativeNewFilePath)) OriginalFiles.Add(relativeOriginalFilePath);
             }
@@ -49,7 +49,7 @@ namespace XMLMerge
             for (int i = 0; i < OriginalFiles.Count; i++)
             {
                 String originalFile = OriginalFiles[i];
-                String newFile = RootFolderPath + "\\" + Path.GetFileNameWithoutExtension(originalFile) + "_new" + Path.GetExtension(originalFile);
+                String newFile = Path.GetDirectoryName(originalFile) + "\\" + Path.GetFileNameWithoutExtension(originalFile) + "_new" + Path.GetExtension(originalFile);
                 if (!File.Exists(originalFile))
                 {
                     try
