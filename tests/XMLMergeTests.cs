@@ -149,12 +149,16 @@ namespace Tests
             Write("X.xml", Block("Speed", Set("UserDefined", "115200")), Block("Parity", Set("UserDefined", "Odd")));
             Write("X_new.xml", Block("Dev\\Port\\Speed", Set("Default", "19200")), Block("Dev\\Parity", Set("Default", "Odd")));
             byte[] old = File.ReadAllBytes(At("X.xml"));
+            // A second old-format file in the same list.
+            Write("Y.xml", Block("Bits", Set("UserDefined", "7")));
+            Write("Y_new.xml", Block("Dev\\Bits", Set("Default", "8")));
 
-            RunMain();
+            RunMain("X.xml", "Y.xml");
 
             AssertMerged(old,
                 Block("Dev\\Port\\Speed", Set("UserDefined", "115200")),
                 Block("Dev\\Parity", Set("UserDefined", "Odd")));
+            Assert.Equal(Block("Dev\\Bits", Set("UserDefined", "7")).ToString(), XDocument.Load(At("Y.xml")).Root.Elements().Single().ToString());
         }
 
         [Fact]

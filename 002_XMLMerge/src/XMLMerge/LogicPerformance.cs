@@ -206,9 +206,8 @@ namespace XMLMerge
             var list1 = from newItem in output.Root.Elements() join oldItem in input.Root.Elements() 
             on ToOldStandard(newItem.Attribute("Type").Value) equals oldItem.Attribute("Type").Value 
             select new { newItem = newItem, oldItem = ElementToNewStandard(oldItem, newItem.Attribute("Type").Value) };
-            // Before the comparison, the old element's Type is overwritten in place with the full
-            // new Type, so only the rest of the block can differ. ToList forces this rename to
-            // run.
+            // Before the comparison, a copy of the old element gets the full new Type, so only the
+            // rest of the block can differ. The combined input stays unchanged for the next target.
             var ChList1 = from res in list1 where !String.Equals(res.newItem.ToString(), res.oldItem.ToString()) select res.oldItem;
             List<XElement> merge1 = ChList1.ToList();
             return merge1;
@@ -257,7 +256,8 @@ namespace XMLMerge
         /// <returns>элемент нового типа.</returns>
         private XElement ElementToNewStandard(XElement elem, string newStandardAttVal)
         {
-            // Переименование атрибута.
+            // Переименование атрибута в копии элемента.
+            elem = new XElement(elem);
             elem.Attribute("Type").Value = newStandardAttVal;
             return elem;
         }
