@@ -123,7 +123,10 @@ namespace Tests
             byte[] old = File.ReadAllBytes(At("X.xml"));
             var form = new MainForm();
             var logic = Logic();
-            var connector = new Connector(form, logic);
+            // Nothing keeps the connector but what it wires, as when a caller drops it.
+            new Connector(form, logic);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Func<string, object> field = name => typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             var grid = (DataGridView)field("MergeGrid");
 
@@ -140,7 +143,6 @@ namespace Tests
             Assert.Equal("Выход", ((Button)field("exitButton")).Text);
             Assert.False(((Button)field("mergeButton")).Visible);
             form.Close();
-            GC.KeepAlive(connector);
         }
 
         [Fact]

@@ -25,6 +25,9 @@ namespace XMLMerge
             this.form = form;
             // Сохраняем ссылку на выполнение логики.
             this.logic = logic;
+            // The form holds the connector, so the finalizer below cannot remove the handlers
+            // while the form and the logic are still in use.
+            form.Tag = this;
 
             // Подключаем обработчики событий.
             logic.onSendInfo += form.AddNode;

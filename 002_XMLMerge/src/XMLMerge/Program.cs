@@ -88,8 +88,6 @@ namespace XMLMerge
                     Application.Run(f);
                 else
                     l.MergeAndSave();
-                // The connector's finalizer removes the subscriptions, so it must live until the run ends.
-                GC.KeepAlive(c);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); return; }           
         }
