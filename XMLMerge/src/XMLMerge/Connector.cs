@@ -36,7 +36,7 @@ namespace XMLMerge
             // delegates.
             logic.onSetBarSettings += form.ProgressBarSetSettings;
             logic.onStep += form.ProgressPerformStep;
-            logic.onSendStatus += form.SetStetus;
+            logic.onSendStatus += form.SetStatus;
             logic.onGetContainer += form.GetMergeList;
             logic.onCloseProgram += form.CloseAndExit;
             form.onMergeButtonClick += logic.MergeAndSave;
@@ -53,7 +53,7 @@ namespace XMLMerge
             // event wired there needs its removal added here.
             logic.onSetBarSettings -= form.ProgressBarSetSettings;
             logic.onStep -= form.ProgressPerformStep;
-            logic.onSendStatus -= form.SetStetus;
+            logic.onSendStatus -= form.SetStatus;
             logic.onGetContainer -= form.GetMergeList;
             logic.onCloseProgram -= form.CloseAndExit;
             form.onMergeButtonClick -= logic.MergeAndSave;

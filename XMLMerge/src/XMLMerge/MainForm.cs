@@ -93,7 +93,7 @@ namespace XMLMerge
         /// Метод установки данных в статус.
         /// </summary>
         /// <param name="status">строка статуса.</param>
-        public void SetStetus(string status)
+        public void SetStatus(string status)
         {
             stateLabel.Text = status;
         }
