@@ -282,7 +282,7 @@ namespace XMLMerge
 
             // The flag records whether the current target element has already been added in its
             // merged form. It is reset for every element.
-            bool notAdd = false;
+            bool added = false;
             foreach (MergeComplex complex in complexes)
             {
                 // Проверка, выполнялось ли завершение обьединения ранее.
@@ -296,7 +296,7 @@ namespace XMLMerge
                     // The target document's element order is kept in the output.
                     foreach (XElement xe in complex.Document.Root.Elements())
                     {
-                        notAdd = false;
+                        added = false;
                         foreach (XElement item in complex.MergedList)
                         {
                             // A block whose grid row is unchecked keeps the new version.
@@ -308,22 +308,19 @@ namespace XMLMerge
                                 List<XElement> se = (from x in item.Element("SetList").Elements("Set") where String.Equals(x.Attribute("Type").Value, "UserDefined") select x).ToList<XElement>();
                                 if (se.Count > 0)
                                 {
-                                    // AddValue 
-                                    XElement elem = xe;
-                                    // elem is the same object as xe, so the target Document is
-                                    // changed in place. Its SetList is replaced by the
-                                    // user-defined Sets.
-                                    elem.Element("SetList").RemoveNodes();
+                                    // xe is changed in place in the target Document. Its
+                                    // SetList is replaced by the user-defined Sets.
+                                    xe.Element("SetList").RemoveNodes();
                                     foreach (XElement inSet in se)
-                                        elem.Element("SetList").Add(inSet);
-                                    mergedDoc.Root.Add(elem);
-                                    notAdd = true;
+                                        xe.Element("SetList").Add(inSet);
+                                    mergedDoc.Root.Add(xe);
+                                    added = true;
                                 }
                             }
                         }
                         // Elements with no differing counterpart, with an unchecked row, or with no
                         // user-defined Sets in that counterpart, are copied unchanged.
-                        if (!notAdd)
+                        if (!added)
                             mergedDoc.Root.Add(xe);
                     }
                 }
