@@ -69,8 +69,6 @@ namespace XMLMerge
         /// </summary>
         public  void Run()
         {
-            XDocument doc;
-
             // Загружаем XML документы из входных файлов.
             foreach (string pa in inputPaths)
             {
@@ -78,8 +76,7 @@ namespace XMLMerge
                 // is replaced by a generic one.
                 try
                 {
-                    doc = XDocument.Load(pa);
-                    inputDocs.Add(doc);
+                    inputDocs.Add(XDocument.Load(pa));
                 }
                 catch
                 {
@@ -112,9 +109,9 @@ namespace XMLMerge
             // This gathers the root children of every input document under one SetList root.
             // Elements that already have a parent are cloned on Add, so the input documents stay
             // unchanged.
-            foreach (XDocument doc1 in inputDocs)
+            foreach (XDocument doc in inputDocs)
             {
-                mergedInput.Root.Add(doc1.Root.Elements());
+                mergedInput.Root.Add(doc.Root.Elements());
             }
             
             // Цикл для обьединения файлов.
@@ -198,9 +195,7 @@ namespace XMLMerge
                 var ChList = from res in list where !String.Equals(res.newItem.ToString(), res.oldItem.ToString()) 
                 select res.oldItem;
                 // Преобразуем варианты к спискам.
-                List<XElement> merge = ChList.ToList();
-                // Возвращение списка.
-                return merge;
+                return ChList.ToList();
             }
             // Создание списка при старом типе документа.
             var list1 = from newItem in output.Root.Elements() join oldItem in input.Root.Elements() 
@@ -209,8 +204,7 @@ namespace XMLMerge
             // Before the comparison, a copy of the old element gets the full new Type, so only the
             // rest of the block can differ. The combined input stays unchanged for the next target.
             var ChList1 = from res in list1 where !String.Equals(res.newItem.ToString(), res.oldItem.ToString()) select res.oldItem;
-            List<XElement> merge1 = ChList1.ToList();
-            return merge1;
+            return ChList1.ToList();
         }
 
         /// <summary>
