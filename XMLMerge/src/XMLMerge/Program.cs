@@ -66,28 +66,28 @@ namespace XMLMerge
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            MainForm f = new MainForm();
+            MainForm form = new MainForm();
             String NewFilePath;
-            Dictionary<string, string> d = new Dictionary<string, string>();
+            Dictionary<string, string> outputFiles = new Dictionary<string, string>();
             foreach(String originalFilePath in OriginalFiles) 
             { 
                 // Keys are the "_new" paths, so two list entries naming the same file make Add
                 // throw.
                 NewFilePath = Path.GetDirectoryName(originalFilePath) + "\\" + Path.GetFileNameWithoutExtension(originalFilePath) + "_new" + Path.GetExtension(originalFilePath);
-                d.Add(NewFilePath, originalFilePath);
+                outputFiles.Add(NewFilePath, originalFilePath);
             }
 
-            LogicPerformance l = new LogicPerformance(OriginalFiles, d);            
-            Connector c = new Connector(f, l);
+            LogicPerformance logic = new LogicPerformance(OriginalFiles, outputFiles);            
+            new Connector(form, logic);
 
             try
             {
                 // Run comes after all handlers are wired, so events it raises reach the form.
-                l.Run();
+                logic.Run();
                 if (ProgramInteractionState)
-                    Application.Run(f);
+                    Application.Run(form);
                 else
-                    l.MergeAndSave();
+                    logic.MergeAndSave();
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); return; }           
         }
