@@ -14,6 +14,14 @@ namespace XMLMerge
     internal static class Program
     {
         /// <summary>
+        /// The path of a settings file's delivered "_new" copy, which lies in the same folder.
+        /// </summary>
+        private static String NewFilePathOf(String originalFilePath)
+        {
+            return Path.GetDirectoryName(originalFilePath) + "\\" + Path.GetFileNameWithoutExtension(originalFilePath) + "_new" + Path.GetExtension(originalFilePath);
+        }
+
+        /// <summary>
         /// Главная точка входа для приложения.
         /// </summary>
         [STAThread]
@@ -41,7 +49,7 @@ namespace XMLMerge
                 // Entries are resolved against the list file's folder; an element without a
                 // SetList attribute throws here, outside any try.
                 String relativeOriginalFilePath = RootFolderPath + "\\" + ChildNode.Attribute("SetList").Value;
-                String relativeNewFilePath = Path.GetDirectoryName(relativeOriginalFilePath) + "\\" + Path.GetFileNameWithoutExtension(relativeOriginalFilePath) + "_new" + Path.GetExtension(relativeOriginalFilePath);
+                String relativeNewFilePath = NewFilePathOf(relativeOriginalFilePath);
                 // Only entries that have a delivered "_new" copy take part in renaming or merging.
                 if (File.Exists(relativeNewFilePath)) OriginalFiles.Add(relativeOriginalFilePath);
             }
@@ -49,7 +57,7 @@ namespace XMLMerge
             for (int i = 0; i < OriginalFiles.Count; i++)
             {
                 String originalFile = OriginalFiles[i];
-                String newFile = Path.GetDirectoryName(originalFile) + "\\" + Path.GetFileNameWithoutExtension(originalFile) + "_new" + Path.GetExtension(originalFile);
+                String newFile = NewFilePathOf(originalFile);
                 if (!File.Exists(originalFile))
                 {
                     try
@@ -73,7 +81,7 @@ namespace XMLMerge
             { 
                 // Keys are the "_new" paths, so two list entries naming the same file make Add
                 // throw.
-                NewFilePath = Path.GetDirectoryName(originalFilePath) + "\\" + Path.GetFileNameWithoutExtension(originalFilePath) + "_new" + Path.GetExtension(originalFilePath);
+                NewFilePath = NewFilePathOf(originalFilePath);
                 outputFiles.Add(NewFilePath, originalFilePath);
             }
 
